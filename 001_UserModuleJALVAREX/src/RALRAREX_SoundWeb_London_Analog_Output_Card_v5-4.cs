@@ -1668,7 +1668,7 @@ object RX__DOLLAR___OnChange_28 ( Object __EventInfo__ )
                     __context__.SourceCodeLine = 822;
                     TEMPSTRING  .UpdateValue ( ""  ) ; 
                     __context__.SourceCodeLine = 823;
-                    TEMPSTRING  .UpdateValue ( Functions.Gather ( "" , RX__DOLLAR__ )  ) ; 
+                    TEMPSTRING  .UpdateValue ( Functions.Gather ( "\u0003\u0003\u0003\u0003\u0003" , RX__DOLLAR__ )  ) ; 
                     __context__.SourceCodeLine = 824;
                     TEMPSTRING  .UpdateValue ( Functions.Left ( TEMPSTRING ,  (int) ( (Functions.Length( TEMPSTRING ) - 4) ) )  ) ; 
                     __context__.SourceCodeLine = 825;

@@ -412,7 +412,7 @@ private object RX__DOLLAR___OnChange_4(object __EventInfo__)
                 __context__.SourceCodeLine = 244;
                 TEMPSTRING  .UpdateValue ( ""  ) ; 
                 __context__.SourceCodeLine = 245;
-                TEMPSTRING  .UpdateValue ( Functions.Gather ( "" , RX__DOLLAR__)  ) ; 
+                TEMPSTRING  .UpdateValue ( Functions.Gather ( "\u0003\u0003\u0003\u0003\u0003" , RX__DOLLAR__)  ) ; 
                 __context__.SourceCodeLine = 246;
                 TEMPSTRING  .UpdateValue ( Functions.Left ( TEMPSTRING ,  (int) ( (Functions.Length( TEMPSTRING ) - 4) ) )  ) ; 
                 __context__.SourceCodeLine = 247;

@@ -434,7 +434,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_MIXER_V5_4
                     try
                     {
                         TEMPSTRING.UpdateValue( "" );
-                        TEMPSTRING.UpdateValue( Functions.Gather( "", RX__DOLLAR__ ) );
+                        TEMPSTRING.UpdateValue( Functions.Gather( "\u0003\u0003\u0003\u0003\u0003", RX__DOLLAR__ ) );
                         TEMPSTRING.UpdateValue( Functions.Left( TEMPSTRING, Functions.Length( TEMPSTRING ) - 4 ) );
                         PROCESSRXMESSAGE( __context__, TEMPSTRING );
                     }

@@ -471,7 +471,7 @@ object RX__DOLLAR___OnChange_5 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 297;
                 TEMPSTRING  .UpdateValue ( ""  ) ; 
                 __context__.SourceCodeLine = 298;
-                TEMPSTRING  .UpdateValue ( Functions.Gather ( "", RX__DOLLAR__ )  ) ; 
+                TEMPSTRING  .UpdateValue ( Functions.Gather ( "\u0003\u0003\u0003\u0003\u0003", RX__DOLLAR__ )  ) ; 
                 __context__.SourceCodeLine = 299;
                 TEMPSTRING  .UpdateValue ( Functions.Left ( TEMPSTRING ,  (int) ( (Functions.Length( TEMPSTRING ) - 4) ) )  ) ; 
                 __context__.SourceCodeLine = 300;
