@@ -135,6 +135,7 @@ namespace UserModule_JALVAREX
         private CrestronString SEND (  SplusExecutionContext __context__, CrestronString STR1 ) 
             { 
             ushort X = 0;
+            ushort I = 0;
             
             CrestronString SSTR;
             CrestronString STEMPSTRING;

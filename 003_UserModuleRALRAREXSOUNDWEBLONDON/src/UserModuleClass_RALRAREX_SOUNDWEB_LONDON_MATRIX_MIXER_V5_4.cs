@@ -57,6 +57,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_MIXER_V5_4
         private CrestronString SEND( SplusExecutionContext __context__, CrestronString STR1 )
         {
             ushort CHECKSUM = 0;
+            ushort I = 0;
             CrestronString SFINAL = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
             CrestronString SBODY = new CrestronString( CrestronStringEncoding.eEncodingASCII, 100, this );
             

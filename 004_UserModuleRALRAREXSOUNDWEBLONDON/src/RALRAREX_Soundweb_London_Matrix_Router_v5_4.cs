@@ -49,6 +49,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_ROUTER_V5_4
         private Crestron.Logos.SplusObjects.CrestronString SEND (  SplusExecutionContext __context__, CrestronString STR1 ) 
             { 
             ushort SCHECKSUM = 0;
+            ushort I = 0;
              
             CrestronString TEMP;
             TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
