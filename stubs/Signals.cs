@@ -77,20 +77,32 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalInput
+    /// <summary>A digital or analog input, alone or the element of an array whose place its handlers read.</summary>
+    public abstract class InputSignal
     {
         private readonly SplusObject owner;
         private readonly ushort arrayIndex;
-        public readonly List<InputChangeHandlerWrapper> OnDigitalPush = new List<InputChangeHandlerWrapper>();
-        public readonly List<InputChangeHandlerWrapper> OnDigitalRelease = new List<InputChangeHandlerWrapper>();
 
-        public DigitalInput( uint index, SplusObject owner ) : this( index, index + 1, owner ) { }
-
-        public DigitalInput( uint index, uint arrayStart, SplusObject owner )
+        protected InputSignal( uint index, uint arrayStart, SplusObject owner )
         {
             this.owner = owner;
             arrayIndex = (ushort)( index + 1 - arrayStart );
         }
+
+        protected void Fire( List<InputChangeHandlerWrapper> handlers )
+        {
+            InputChangeHandlerWrapper.RunAll( handlers, owner, arrayIndex );
+        }
+    }
+
+    public class DigitalInput : InputSignal
+    {
+        public readonly List<InputChangeHandlerWrapper> OnDigitalPush = new List<InputChangeHandlerWrapper>();
+        public readonly List<InputChangeHandlerWrapper> OnDigitalRelease = new List<InputChangeHandlerWrapper>();
+
+        public DigitalInput( uint index, SplusObject owner ) : base( index, index + 1, owner ) { }
+
+        public DigitalInput( uint index, uint arrayStart, SplusObject owner ) : base( index, arrayStart, owner ) { }
 
         public ushort Value { get; private set; }
 
@@ -100,30 +112,24 @@ namespace Crestron.Logos.SplusObjects
             ushort old = Value;
             Value = (ushort)( value != 0 ? 1 : 0 );
             if ( old != Value )
-                InputChangeHandlerWrapper.RunAll( Value == 1 ? OnDigitalPush : OnDigitalRelease, owner, arrayIndex );
+                Fire( Value == 1 ? OnDigitalPush : OnDigitalRelease );
         }
     }
 
-    public class AnalogInput
+    public class AnalogInput : InputSignal
     {
-        private readonly SplusObject owner;
-        private readonly ushort arrayIndex;
         public readonly List<InputChangeHandlerWrapper> OnAnalogChange = new List<InputChangeHandlerWrapper>();
 
-        public AnalogInput( uint index, SplusObject owner ) : this( index, index + 1, owner ) { }
+        public AnalogInput( uint index, SplusObject owner ) : base( index, index + 1, owner ) { }
 
-        public AnalogInput( uint index, uint arrayStart, SplusObject owner )
-        {
-            this.owner = owner;
-            arrayIndex = (ushort)( index + 1 - arrayStart );
-        }
+        public AnalogInput( uint index, uint arrayStart, SplusObject owner ) : base( index, arrayStart, owner ) { }
 
         public ushort UshortValue { get; private set; }
 
         public void Drive( ushort value )
         {
             UshortValue = value;
-            InputChangeHandlerWrapper.RunAll( OnAnalogChange, owner, arrayIndex );
+            Fire( OnAnalogChange );
         }
     }
 
