@@ -30,6 +30,9 @@ public class MatrixTests
         run.Drive( "SUBSCRIBE$", "1" );
         Assert.Equal( new[] { Tx( MuteOn ), Tx( MuteSubscribe ) }, run.Drive( "OUTPUT_MUTE$[3]", "1" ) );
         Assert.Equal( new[] { Tx( MuteOff ), Tx( MuteSubscribe ) }, run.Drive( "OUTPUT_MUTE$[3]", "0" ) );
+        run.Drive( "INPUT$", "0" );
+        Assert.Equal( new[] { Tx( "02 88 00 05 1B 83 00 01 1B 82 01 00 00 00 00 01 8D 03" ), Tx( "02 89 00 05 1B 83 00 01 1B 82 01 00 00 00 00 00 8D 03" ) },
+            run.Drive( "OUTPUT_MUTE$[3]", "1" ) );
     }
 
     [Fact]

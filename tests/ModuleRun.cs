@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
+using Xunit;
 
 // Modules print user notices to the one standard error, which a test may capture.
 [assembly: Xunit.CollectionBehavior( DisableTestParallelization = true )]
@@ -31,7 +33,7 @@ sealed class ModuleRun
         lock ( written )
             written.Clear();
         host.Drive( name, value );
-        host.Module.WaitUntilIdle();
+        Assert.True( Task.Run( host.Module.WaitUntilIdle ).Wait( 10000 ), "the module is still busy" );
         lock ( written )
             return written.ToArray();
     }
