@@ -23,7 +23,10 @@ sealed class ModuleRun
                 written.Add( $"{name} = {value}" );
         };
         foreach ( string parameter in parameters )
-            host.SetParameter( parameter.Split( '=' )[0], parameter.Split( '=' )[1] );
+        {
+            string[] nameAndValue = parameter.Split( '=', 2 );
+            host.SetParameter( nameAndValue[0], nameAndValue[1] );
+        }
         host.Start();
     }
 
