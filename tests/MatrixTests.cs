@@ -10,11 +10,12 @@ public class MatrixTests
     private const string MuteSubscribe = "02 89 00 05 1B 83 00 01 1B 82 01 01 00 00 00 00 8C 03";
     private const string MuteReply = "06 02 88 00 05 03 00 01 1B 82 01 01 00 00 00 01 8C 03 03 03 03 03";
 
-    private static ModuleRun Start( string module, int outputs )
+    private static ModuleRun Start( string module, int outputs, bool setInput = true )
     {
         ModuleRun run = new ModuleRun( module, @"OBJECTID$=\x00\x01\x02", $"IMAXOUTPUT={outputs}" );
         run.Drive( "RX$", Handshake );
-        run.Drive( "INPUT$", "2" );
+        if ( setInput )
+            run.Drive( "INPUT$", "2" );
         return run;
     }
 
@@ -33,6 +34,17 @@ public class MatrixTests
         run.Drive( "INPUT$", "0" );
         Assert.Equal( new[] { Tx( "02 88 00 05 1B 83 00 01 1B 82 01 00 00 00 00 01 8D 03" ), Tx( "02 89 00 05 1B 83 00 01 1B 82 01 00 00 00 00 00 8D 03" ) },
             run.Drive( "OUTPUT_MUTE$[3]", "1" ) );
+    }
+
+    [Theory]
+    [InlineData( "MATRIX_MIXER" )]
+    [InlineData( "MATRIX_ROUTER" )]
+    public void InputCountsAsInputOneUntilInputIsSet( string module )
+    {
+        ModuleRun run = Start( module, 1, setInput: false );
+
+        Assert.Equal( new[] { Tx( "02 88 00 05 1B 83 00 01 1B 82 01 00 00 00 00 01 8D 03" ) }, run.Drive( "OUTPUT_MUTE$[3]", "1" ) );
+        Assert.Equal( new[] { "OUTPUT_MUTE_FB$[3] = 1" }, run.Receive( "06 02 88 00 05 03 00 01 1B 82 01 00 00 00 00 01 8D 03 03 03 03 03" ) );
     }
 
     [Fact]

@@ -34,7 +34,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_MIXER_V5_4
         private ushort I;
         private ushort[] VOLUMEOUTPUT;
         private ushort VOLUME;
-        private ushort INPUT;
+        private ushort INPUT = 1;
         private ushort ITEMPNUM;
         private ushort IMARKER1;
         private CrestronString RETURNSTRING;

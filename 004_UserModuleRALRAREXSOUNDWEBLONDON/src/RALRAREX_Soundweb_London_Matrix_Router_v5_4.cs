@@ -31,7 +31,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_ROUTER_V5_4
         private UShortParameter IMAXOUTPUT;
         private ushort I = 0;
         private ushort SUBSCRIBE = 0;
-        private ushort INPUT = 0;
+        private ushort INPUT = 1;
         private ushort ITEMPNUM = 0;
         private ushort IMARKER1 = 0;
         private ushort XOKSUBSCRIBE = 0;
