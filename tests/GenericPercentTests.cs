@@ -19,8 +19,8 @@ public class GenericPercentTests
     {
         ModuleRun run = Start();
 
-        Assert.Equal( new[] { Tx( Set ), "VALUE_FB$ = 32768", Tx( Set ) }, run.Drive( "VALUE$", "32768" ) );
-        Assert.Equal( new[] { Tx( Set ) }, run.Drive( "VALUE$", "32768" ) );
+        Assert.Equal( new[] { "VALUE_FB$ = 32768", Tx( Set ) }, run.Drive( "VALUE$", "32768" ) );
+        Assert.Empty( run.Drive( "VALUE$", "32768" ) );
     }
 
     [Fact]

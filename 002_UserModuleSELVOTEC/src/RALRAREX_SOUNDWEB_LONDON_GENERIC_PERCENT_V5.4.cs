@@ -247,10 +247,6 @@ namespace UserModule_SELVOTEC
         try
         {
             SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
-            __context__.SourceCodeLine = 174;
-            MakeString ( STEMPSEND , "\u008D{0}\u0003{1}{2}{3}" ,SNODE  , OBJECTID__DOLLAR__ , STATEVARIABLE  , ITOVOLUMEPERCENT( __context__ , (ushort)( VALUE__DOLLAR__  .UshortValue ) )  ) ; 
-            __context__.SourceCodeLine = 175;
-            TX__DOLLAR__  .UpdateValue ( SEND (  __context__ , STEMPSEND)  + ""  ) ; 
             __context__.SourceCodeLine = 176;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( VOLUMEINPUT != VALUE__DOLLAR__  .UshortValue))  ) ) 
                 {
