@@ -382,7 +382,8 @@ private void PROCESSRXMESSAGE (  SplusExecutionContext __context__, CrestronStri
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Byte( PARAMDATA , (int)( 9 ) ) == Byte( STATEVARIABLE , (int)( 1 ) ) ) && Functions.BoolToInt ( Byte( PARAMDATA , (int)( 10 ) ) == Byte( STATEVARIABLE , (int)( 2 ) ) ))  ) ) 
                 {
                 __context__.SourceCodeLine = 232;
-                VALUE_FB__DOLLAR__  .Value = (ushort) ( VOLUMEPERCENTTOI( __context__ , Functions.Mid( PARAMDATA , 11, 4 )) ) ; 
+                VOLUMEINPUT = (ushort) ( VOLUMEPERCENTTOI( __context__ , Functions.Mid( PARAMDATA , 11, 4 )) ) ; 
+                VALUE_FB__DOLLAR__  .Value = (ushort) ( VOLUMEINPUT ) ; 
                 }
             
             }
