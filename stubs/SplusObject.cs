@@ -15,22 +15,10 @@ namespace Crestron.Logos.SplusObjects
         public int SourceCodeLine;
     }
 
+    /// <summary>A pending wait; the owner counts it as work until its function has run.</summary>
     public class Wait
     {
-        private readonly List<Wait> list;
-
-        internal Wait( List<Wait> list )
-        {
-            this.list = list;
-            lock ( list )
-                list.Add( this );
-        }
-
-        public void RemoveFromList()
-        {
-            lock ( list )
-                list.Remove( this );
-        }
+        public void RemoveFromList() { }
     }
 
     public class SimplPlusException : Exception
@@ -75,7 +63,6 @@ namespace Crestron.Logos.SplusObjects
         protected readonly Dictionary<uint, object> m_ParameterList = new Dictionary<uint, object>();
         protected SplusStructureBase NVRAM;
 
-        private readonly List<Wait> waits = new List<Wait>();
         private int work;
 
         /// <summary>Every value written to an output: the output, then its new value.</summary>
@@ -154,7 +141,7 @@ namespace Crestron.Logos.SplusObjects
         /// <summary>Calls the function with the wait after the given hundredths of a second, on another thread.</summary>
         protected void CreateWait( string name, int hundredths, WaitFunction function )
         {
-            Wait wait = new Wait( waits );
+            Wait wait = new Wait();
             BeginWork();
             Task.Delay( hundredths * 10 ).ContinueWith( _ =>
             {
