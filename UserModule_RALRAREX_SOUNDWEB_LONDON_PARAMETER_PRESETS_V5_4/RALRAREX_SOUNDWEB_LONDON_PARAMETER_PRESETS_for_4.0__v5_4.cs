@@ -2,7 +2,6 @@ using System;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
-using UserModule_RALRAREX_SOUNDWEB_LONDON_PARAMETER_PRESETS_V5_4;
 namespace UserModule_RALRAREX_SOUNDWEB_LONDON_PARAMETER_PRESETS_V5_4
 {
     public class UserModuleClass_RALRAREX_SOUNDWEB_LONDON_PARAMETER_PRESETS_V5_4 : SplusObject
