@@ -134,7 +134,7 @@ namespace UserModule_JALVAREX
         private SplusNVRAM _SplusNVRAM;
         private CrestronString SEND (  SplusExecutionContext __context__, CrestronString STR1 ) 
             { 
-            ushort X = 0;
+            ushort CHECKSUM = 0;
             ushort I = 0;
             
             CrestronString SSTR;
@@ -144,7 +144,7 @@ namespace UserModule_JALVAREX
             
             
             __context__.SourceCodeLine = 153;
-            X = (ushort) ( 0 ) ; 
+            CHECKSUM = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 154;
             STEMPSTRING  .UpdateValue ( ""  ) ; 
             __context__.SourceCodeLine = 155;
@@ -154,7 +154,7 @@ namespace UserModule_JALVAREX
             for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1)
                 { 
                 __context__.SourceCodeLine = 157;
-                X = (ushort) ( (X ^ Byte( STR1 , (int)( I ) ))) ; 
+                CHECKSUM = (ushort) ( (CHECKSUM ^ Byte( STR1 , (int)( I ) ))) ; 
                 __context__.SourceCodeLine = 158;
                 if ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 2 ) ) || Functions.TestForTrue ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 3 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 6 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 21 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 27 ) ) ) ) ) 
                     {
@@ -173,16 +173,16 @@ namespace UserModule_JALVAREX
                 } 
             
             __context__.SourceCodeLine = 167;
-            if ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( X == 2 ) ) || Functions.TestForTrue ( Functions.BoolToInt( X == 3 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( X == 6 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( X == 21 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( X == 27 ) ) ) ) ) 
+            if ( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( Functions.TestForTrue ( Functions.BoolToInt( CHECKSUM == 2 ) ) || Functions.TestForTrue ( Functions.BoolToInt( CHECKSUM == 3 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( CHECKSUM == 6 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( CHECKSUM == 21 ) ) ) ) || Functions.TestForTrue ( Functions.BoolToInt( CHECKSUM == 27 ) ) ) ) ) 
                 { 
                 __context__.SourceCodeLine = 169;
-                MakeString ( SSTR , "\u0002{0}\u001B{1}\u0003", STEMPSTRING , Functions.Chr ( (int)( X + 128 ) )) ; 
+                MakeString ( SSTR , "\u0002{0}\u001B{1}\u0003", STEMPSTRING , Functions.Chr ( (int)( CHECKSUM + 128 ) )) ; 
                 } 
             
             else 
                 { 
                 __context__.SourceCodeLine = 173;
-                MakeString ( SSTR , "\u0002{0}{1}\u0003", STEMPSTRING , Functions.Chr (  (int) ( X ) ) ) ; 
+                MakeString ( SSTR , "\u0002{0}{1}\u0003", STEMPSTRING , Functions.Chr (  (int) ( CHECKSUM ) ) ) ; 
                 } 
             
             __context__.SourceCodeLine = 175;
@@ -205,13 +205,13 @@ namespace UserModule_JALVAREX
             
         private ushort VOLUMEPERCENTTOI (  SplusExecutionContext __context__, CrestronString STR )
             { 
-            ushort RESULT = 0;
+            ushort FRACTION = 0;
             
             
             __context__.SourceCodeLine = 189;
-            RESULT = (ushort) ( ((Byte( STR , (int)( 3 ) ) * 256) + Byte( STR , (int)( 4 ) )) ) ; 
+            FRACTION = (ushort) ( ((Byte( STR , (int)( 3 ) ) * 256) + Byte( STR , (int)( 4 ) )) ) ; 
             __context__.SourceCodeLine = 190;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( RESULT > 32767 )  )  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( FRACTION > 32767 )  )  ) ) 
                 {
                 __context__.SourceCodeLine = 191;
                 VOLUME = (ushort) ( (((Byte( STR , (int)( 2 ) ) + 1) * 65535) / 100) ) ; 

@@ -47,7 +47,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_ROUTER_V5_4
         
         private Crestron.Logos.SplusObjects.CrestronString SEND (  SplusExecutionContext __context__, CrestronString STR1 ) 
             { 
-            ushort SCHECKSUM = 0;
+            ushort CHECKSUM = 0;
             ushort I = 0;
              
             CrestronString TEMP;
@@ -60,7 +60,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_ROUTER_V5_4
             
             
             __context__.SourceCodeLine = 102;
-            SCHECKSUM = (ushort) ( 0 ) ; 
+            CHECKSUM = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 103;
             SSENDSTRING  .UpdateValue ( ""  ) ; 
             __context__.SourceCodeLine = 104;
@@ -70,7 +70,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_ROUTER_V5_4
             for (I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ((I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1)) : ((I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1)); I  += (ushort)__FN_FORSTEP_VAL__1) 
                 { 
                 __context__.SourceCodeLine = 106;
-                SCHECKSUM = (ushort) ( SCHECKSUM ^ Byte( STR1 , (int)( I ) ) ) ; 
+                CHECKSUM = (ushort) ( CHECKSUM ^ Byte( STR1 , (int)( I ) ) ) ; 
                 __context__.SourceCodeLine = 107;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 2 ) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 3 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 6 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 21 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( Byte( STR1 , (int)( I ) ) == 27 ) )  )) )  )) ) ) ) 
                     {
@@ -89,16 +89,16 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_MATRIX_ROUTER_V5_4
                 } 
             
             __context__.SourceCodeLine = 116;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt( SCHECKSUM == 2 ) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( SCHECKSUM == 3 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( SCHECKSUM == 6 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( SCHECKSUM == 21 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( SCHECKSUM == 27 ) )  )) )  )) ) ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt( CHECKSUM == 2 ) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( CHECKSUM == 3 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( CHECKSUM == 6 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( CHECKSUM == 21 ) )  )) )  ) || Functions.TestForTrue  ( ( Functions.BoolToInt( CHECKSUM == 27 ) )  )) )  )) ) ) ) 
                 { 
                 __context__.SourceCodeLine = 118;
-                MakeString ( TEMP , "{0}{1}{2}{3}{4}", Functions.Chr (  (int) (2) ) , SSENDSTRING , Functions.Chr (  (int) (27) ) , Functions.Chr (  (int) ( (SCHECKSUM + 128) ) ) , Functions.Chr (  (int) (3) ) ) ; 
+                MakeString ( TEMP , "{0}{1}{2}{3}{4}", Functions.Chr (  (int) (2) ) , SSENDSTRING , Functions.Chr (  (int) (27) ) , Functions.Chr (  (int) ( (CHECKSUM + 128) ) ) , Functions.Chr (  (int) (3) ) ) ; 
                 }
             
             else 
                 { 
                 __context__.SourceCodeLine = 122;
-                MakeString ( TEMP , "{0}{1}{2}{3}", Functions.Chr (  (int) (2) ) , SSENDSTRING , Functions.Chr (  (int) ( SCHECKSUM ) ) , Functions.Chr (  (int) (3) ) ) ; 
+                MakeString ( TEMP , "{0}{1}{2}{3}", Functions.Chr (  (int) (2) ) , SSENDSTRING , Functions.Chr (  (int) ( CHECKSUM ) ) , Functions.Chr (  (int) (3) ) ) ; 
                 }
             
             

@@ -45,7 +45,7 @@ namespace UserModule_SELVOTEC
         
         private CrestronString SEND (  SplusExecutionContext __context__, CrestronString STR1 ) 
             { 
-            ushort CHKSUM = 0;
+            ushort CHECKSUM = 0;
             
             CrestronString STROUT;
             STROUT  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 100, this );
@@ -55,7 +55,7 @@ namespace UserModule_SELVOTEC
             
                 
                 __context__.SourceCodeLine = 68;
-                CHKSUM = (ushort) ( 0 ) ; 
+                CHECKSUM = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 69;
                 STRIN  .UpdateValue ( ""  ) ; 
                 __context__.SourceCodeLine = 70;
@@ -65,7 +65,7 @@ namespace UserModule_SELVOTEC
                 for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
                     { 
                     __context__.SourceCodeLine = 72;
-                    CHKSUM = (ushort) ( CHKSUM ^ Byte( STR1 , (int)( I ) ) ) ; 
+                    CHECKSUM = (ushort) ( CHECKSUM ^ Byte( STR1 , (int)( I ) ) ) ; 
                     __context__.SourceCodeLine = 73;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Byte( STR1 , (int)( I ) ) == 2 ) || Functions.BoolToInt ( Byte( STR1 , (int)( I ) ) == 3 ) || Functions.BoolToInt ( Byte( STR1 , (int)( I ) ) == 6 ) || Functions.BoolToInt ( Byte( STR1 , (int)( I ) ) == 21 ) || Functions.BoolToInt ( Byte( STR1 , (int)( I ) ) == 27 ))  ) ) 
                         {
@@ -84,16 +84,16 @@ namespace UserModule_SELVOTEC
                 
             
             __context__.SourceCodeLine = 82;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CHKSUM == 2 ) || Functions.BoolToInt ( CHKSUM == 3 ) || Functions.BoolToInt ( CHKSUM == 6 ) || Functions.BoolToInt ( CHKSUM == 21 ) || Functions.BoolToInt ( CHKSUM == 27 ))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CHECKSUM == 2 ) || Functions.BoolToInt ( CHECKSUM == 3 ) || Functions.BoolToInt ( CHECKSUM == 6 ) || Functions.BoolToInt ( CHECKSUM == 21 ) || Functions.BoolToInt ( CHECKSUM == 27 ))  ) ) 
                 {
                 __context__.SourceCodeLine = 84;
-                MakeString ( STROUT , "\u0002{0}\u001B{1}\u0003" , STRIN  , Functions.Chr ( (int) ( CHKSUM + 128 ) )  ) ; 
+                MakeString ( STROUT , "\u0002{0}\u001B{1}\u0003" , STRIN  , Functions.Chr ( (int) ( CHECKSUM + 128 ) )  ) ; 
                 }
             
             else 
                 {
                 __context__.SourceCodeLine = 88;
-                MakeString ( STROUT , "\u0002{0}{1}\u0003" , STRIN  , Functions.Chr (  (int) ( CHKSUM ) ) ) ; 
+                MakeString ( STROUT , "\u0002{0}{1}\u0003" , STRIN  , Functions.Chr (  (int) ( CHECKSUM ) ) ) ; 
                 }
             
             __context__.SourceCodeLine = 90;
@@ -114,13 +114,13 @@ namespace UserModule_SELVOTEC
             
         private ushort VOLUMEPERCENTTOI (  SplusExecutionContext __context__, CrestronString STR ) 
             { 
-            ushort INT = 0;
+            ushort FRACTION = 0;
             
             
             __context__.SourceCodeLine = 104;
-            INT = (ushort) ( Byte( STR , (int)( 3 ) ) * 256 + Byte( STR , (int)( 4 ) ) ) ; 
+            FRACTION = (ushort) ( Byte( STR , (int)( 3 ) ) * 256 + Byte( STR , (int)( 4 ) ) ) ; 
             __context__.SourceCodeLine = 105;
-            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (INT > 32767))  ) ) 
+            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (FRACTION > 32767))  ) ) 
                 {
                 __context__.SourceCodeLine = 107;
                 VOLUME = (ushort) ( (Byte( STR , (int)( 2 ) ) + 1) * 65535 / 100 ) ; 
