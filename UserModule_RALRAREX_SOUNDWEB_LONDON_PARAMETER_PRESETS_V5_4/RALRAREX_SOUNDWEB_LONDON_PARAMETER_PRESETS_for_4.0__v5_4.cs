@@ -106,7 +106,7 @@ namespace UserModule_RALRAREX_SOUNDWEB_LONDON_PARAMETER_PRESETS_V5_4
                 {
                 __context__.SourceCodeLine = 104;
                 ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
-                // SIZE must be at least 2 here; with SIZE 0 the unsigned subtraction wraps and the
+                // SIZE must be at least 1 here; with SIZE 0 the unsigned subtraction wraps and the
                 // loop would pad far past the 4-character buffer.
                 ushort __FN_FOREND_VAL__1 = (ushort)( (SIZE - 1) ) ; 
                 int __FN_FORSTEP_VAL__1 = (int)1; 
